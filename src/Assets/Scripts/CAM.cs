@@ -52,6 +52,7 @@ public class CAM : MonoBehaviour {
 		
 		position = vec;
 		position = new Vector2(10,10);
+		rotation = rotationtarget = new Vector2(0,1);
 		
 	}
 	// Update is called once per frame
@@ -61,6 +62,7 @@ public class CAM : MonoBehaviour {
 			
 			orthoheight = Screen.height/(orthosizeratio*2f) ;
 			orthowidth = Screen.width/(orthosizeratio*2f);
+			cameeeera.orthographicSize = orthoheight;
 		
 		orthosizeratio = Mathf.Lerp(orthosizeratio, temporthtarget, 0.01f);
 		temporthtarget = Mathf.Lerp(temporthtarget,orthosizeratiotarget,0.01f);
@@ -77,6 +79,8 @@ public class CAM : MonoBehaviour {
 		newpos.z = -10;
 		
 		cameeeera.transform.position  = newpos;
+		rotation = Vector2.Lerp(rotation, rotationtarget, lerpz);
+		cameeeera.transform.rotation = Quaternion.Euler(new Vector3(0,0,180+Mathf.Atan2(rotation.normalized.x,-rotation.normalized.y)*180/Mathf.PI));
 		Camera.main.backgroundColor = backgroundcolor;
 		
 		if(Input.GetKey(KeyCode.LeftShift)){
@@ -139,6 +143,7 @@ public class CAM : MonoBehaviour {
 	}
 	
 	public static void SETROTATION(Vector2 rot){
+		rotationtarget = rot;
 	}
 	
 	public static Vector2 DIRECTIONTOSCREEN(Vector2 pos, Vector2 bounds, bool discreet = false){

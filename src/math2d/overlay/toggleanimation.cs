@@ -18,7 +18,7 @@ public class toggleanimation : MonoBehaviour {
 	void Start () {
 		Destroy(GetComponent<SpriteRenderer>());
 		scon = GetComponentInChildren<SCON>();
-		scon.SetupScon(spritesheet,layer,1,framejump,2);
+		scon.SetupScon(spritesheet,layer,1,framejump,2,1);
 		scon.AddAnimation("idle",animstart,frames,true);
 		
 		anims = new string[frames];

@@ -16,6 +16,7 @@ public class moon : MonoBehaviour {
 		scon.AddAnimation("animated",0,4);
 		bs = GetComponent<basescript>();
 		pos = transform.position;
+		posoffmag = Random.Range(0.075f,0.3f);
 	}
 	
 	// Update is called once per frame

@@ -20,12 +20,12 @@ public class GameControls : MonoBehaviour {
 		if(bs.NEED_UPDATE){
 		if (setcolor){
 			if(bs.SLIDE == cc + sw){
-				thiscamera.backgroundColor = Color.black;
+				CAM.backgroundcolor = Color.black;
 			}
 			cc++;
 			cc++;
 			if(bs.SLIDE == cc + sw){
-				thiscamera.backgroundColor = COLBOT.GENCOLOR(0.7f,0.5f,0.3f);
+				CAM.backgroundcolor = COLBOT.GENCOLOR(0.7f,0.5f,0.3f);
 			}
 		}
 		}

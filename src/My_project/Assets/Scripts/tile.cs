@@ -9,7 +9,7 @@ public class tile : MonoBehaviour {
 	void Start () {
 		Destroy(GetComponent<SpriteRenderer>());
 		scon = GetComponentInChildren<SCON>();
-		scon.SetupScon("sprites", -100 - layer,0,4);
+		scon.SetupScon("sprites", -100 - layer,0,4,2,1);
 		
 		layer++;
 		scon.AddAnimation("animated", 1, 4);
