@@ -16,7 +16,7 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		public bool enabled = true;
 		public int sortingOrder;
-		public Bounds bounds { get { return new Bounds { center = transform.position }; } }
+		public Bounds bounds { get { return new Bounds(); } }
 	}
 
 	public class SpriteRenderer : Renderer {

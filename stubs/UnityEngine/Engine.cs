@@ -92,7 +92,9 @@ namespace UnityEngine {
 				body.velocity += new Vector2(0, -9.81f) * Time.deltaTime;
 				body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
 				var box = body.GetComponent<BoxCollider2D>();
-				foreach (var other in box == null ? boxes.Take(0) : boxes.Where(o => o.gameObject != body.gameObject)) {
+				if (box == null)
+					continue;
+				foreach (var other in boxes.Where(o => o.gameObject != body.gameObject)) {
 					Vector2 d = body.transform.position - other.transform.position;
 					float ox = (box.size.x + other.size.x) / 2 - Mathf.Abs(d.x);
 					float oy = (box.size.y + other.size.y) / 2 - Mathf.Abs(d.y);

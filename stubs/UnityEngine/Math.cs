@@ -74,6 +74,5 @@ namespace UnityEngine {
 	}
 
 	public struct Bounds {
-		public Vector3 center;
 	}
 }
