@@ -83,6 +83,9 @@ public class JobTests {
 		Slides(2);
 		Engine.Run(40);
 		Assert.Equal("COLORS!? (100% saturation)", Named("text").GetComponent<TextMesh>().text);
+		Engine.Run(1, "z");
+		Engine.Run(40);
+		Assert.Equal("COLORS!? (90% saturation)", Named("text").GetComponent<TextMesh>().text);
 		Assert.Equal("(2/22)", Named("sideinfo").GetComponent<TextMesh>().text);
 		Slides(22);
 		Assert.Equal(22, navigation.slide);

@@ -38,17 +38,17 @@ public class navigation : MonoBehaviour {
 		
 		if(slide == 2){
 			if(Input.GetKeyDown("z")){
-				gcsaturation -= 0.1f;
+				gcsaturation -= 0.1f;preslide = -1;
 			}
 			if(Input.GetKeyDown("x")){
-				gcsaturation += 0.1f;
+				gcsaturation += 0.1f;preslide = -1;
 			}
 
 			if(Input.GetKeyDown("c")){
-				gcexposure -= 0.1f;
+				gcexposure -= 0.1f;preslide = -1;
 			}
 			if(Input.GetKeyDown("v")){
-				gcexposure += 0.1f;
+				gcexposure += 0.1f;preslide = -1;
 			}
 			if(gcexposure > 1){gcexposure = 1;}
 			if(gcexposure < 0){gcexposure = 0;}
