@@ -16,7 +16,6 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		public bool enabled = true;
 		public int sortingOrder;
-		public Bounds bounds { get { return new Bounds(); } }
 	}
 
 	public class SpriteRenderer : Renderer {
@@ -24,13 +23,9 @@ namespace UnityEngine {
 		public Color color = Color.white;
 	}
 
-	public class MeshRenderer : Renderer {
-	}
-
 	public class Sprite : Object {
 	}
 
-	[RequireComponent(typeof(MeshRenderer))]
 	public class TextMesh : Component {
 		public string text = "";
 		public Color color = Color.white;

@@ -149,7 +149,6 @@ namespace UnityEngine {
 
 	public static class Input {
 		internal static string[] held = { }, down = { };
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		static string Name(KeyCode key) { return Regex.Replace(key.ToString(), "(?<=.)([A-Z])", " $1").ToLower(); }
 		public static bool GetKey(string name) { return held.Contains(name); }
 		public static bool GetKey(KeyCode key) { return GetKey(Name(key)); }

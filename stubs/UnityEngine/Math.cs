@@ -72,7 +72,4 @@ namespace UnityEngine {
 			}
 		}
 	}
-
-	public struct Bounds {
-	}
 }

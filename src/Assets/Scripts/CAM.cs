@@ -45,12 +45,10 @@ public class CAM : MonoBehaviour {
 		
 		
 		
-		Vector2 vec = Vector2.zero;
-		drunk = vec;
+		drunk = Vector2.zero;
 		
-		shakepos = vec;
+		shakepos = Vector2.zero;
 		
-		position = vec;
 		position = new Vector2(10,10);
 		rotation = rotationtarget = new Vector2(0,1);
 		

@@ -23,7 +23,6 @@ public class OUTLINES : MonoBehaviour {
 	IEnumerator Setup () {
 		if(GetComponentInChildren<SCON>() != null){
 		yield return new WaitForSeconds(0.05f);
-		TextMesh te = new TextMesh();
 		for(int i = 0; i < rends.Length; i ++)
 		{
 			GameObject g = new GameObject("outlineSprite");
@@ -69,8 +68,6 @@ public class OUTLINES : MonoBehaviour {
 			if(thickness > 0.001f)
 			{
 				SpriteRenderer sr = scon.Renderers[ri];
-				
-				float sin = Mathf.Sin(sine * 2.5401f);
 				
 				for(int i = 0; i < rends.Length; i ++)
 				{

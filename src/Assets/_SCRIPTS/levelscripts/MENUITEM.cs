@@ -24,7 +24,6 @@ public class MENUITEM : MonoBehaviour {
 		{
 			tmesh.color = Color.Lerp(tmesh.color,Color.white * 0.3f,0.2f);
 		}
-		float ort = Camera.main.orthographicSize;
 		tmesh.characterSize = 0.0128f;
 	}
 	public void SetText(string displaytext)

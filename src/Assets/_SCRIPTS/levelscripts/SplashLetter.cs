@@ -45,7 +45,6 @@ public class SplashLetter : MonoBehaviour {
 		Destroy(GetComponent<SpriteRenderer>());
 		colorbase = Random.Range(0f,1f);
 		targetpos = transform.position;
-		transform.position = Vector3.zero;
 		transform.position = targetpos * 10;
 		scon.SetScale(0,0);
 		scon.SetScaleTarget(1,1,0.0251234f);
@@ -64,7 +63,6 @@ public class SplashLetter : MonoBehaviour {
 		scon.SetColors(COLBOT.GENCOLOR(colorbase,0.7f,1,1));
 		scon.SetColors(COLBOT.GENCOLOR(colorbase + coloroffset,0.7f,1,1),1);
 		Vector2 pos = transform.position;
-		Vector2 mp = Input.mousePosition;
 		Vector2 dtp = targetpos - pos;
 		vel = Vector2.Lerp(vel,dtp,0.071234f);
 		pos += vel;

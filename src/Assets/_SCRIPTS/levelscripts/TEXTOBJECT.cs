@@ -15,7 +15,6 @@ public class TEXTOBJECT : MonoBehaviour {
 		tmesh = GetComponent<TextMesh>();
 		box = GetComponent<BoxCollider2D>();
 		origin = Vector2.zero;
-		Bounds b = tmesh.GetComponent<Renderer>().bounds;
 		SetText("this is text.");
 
 		StartCoroutine("MatchTextStrings");
