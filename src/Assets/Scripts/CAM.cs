@@ -3,7 +3,7 @@ using UnityEngine;
 [ExecuteInEditMode]
 public class CAM : MonoBehaviour {
 
-	Camera cameeeera;
+	Camera thiscamera;
 	public static Vector2 position;
 	public Vector2 public_position;
 	
@@ -36,7 +36,7 @@ public class CAM : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		cameeeera = GetComponent<Camera>();
+		thiscamera = GetComponent<Camera>();
 		float ort = 100;
 		orthosizeratio = ort;
 		
@@ -60,7 +60,7 @@ public class CAM : MonoBehaviour {
 			
 			orthoheight = Screen.height/(orthosizeratio*2f) ;
 			orthowidth = Screen.width/(orthosizeratio*2f);
-			cameeeera.orthographicSize = orthoheight;
+			thiscamera.orthographicSize = orthoheight;
 		
 		orthosizeratio = Mathf.Lerp(orthosizeratio, temporthtarget, 0.01f);
 		temporthtarget = Mathf.Lerp(temporthtarget,orthosizeratiotarget,0.01f);
@@ -76,9 +76,9 @@ public class CAM : MonoBehaviour {
 		Vector3 newpos = position + shakepos + drunk;
 		newpos.z = -10;
 		
-		cameeeera.transform.position  = newpos;
+		thiscamera.transform.position  = newpos;
 		rotation = Vector2.Lerp(rotation, rotationtarget, lerpz);
-		cameeeera.transform.rotation = Quaternion.Euler(new Vector3(0,0,180+Mathf.Atan2(rotation.normalized.x,-rotation.normalized.y)*180/Mathf.PI));
+		thiscamera.transform.rotation = Quaternion.Euler(new Vector3(0,0,180+Mathf.Atan2(rotation.normalized.x,-rotation.normalized.y)*180/Mathf.PI));
 		Camera.main.backgroundColor = backgroundcolor;
 		
 		if(Input.GetKey(KeyCode.LeftShift)){

@@ -9,7 +9,7 @@ public class OUTLINES : MonoBehaviour {
 	public float thickness;
 	public float wantedthickness = 1.5f;
 	bool initialized;
-	int ri;int ci;
+	int backindex;int frontindex;
 	public float sine;
 	// Use this for initialization
 	void Start () {
@@ -29,16 +29,16 @@ public class OUTLINES : MonoBehaviour {
 			rends[i] = g.AddComponent<SpriteRenderer>();
 
 
-			ri = 0;
+			backindex = 0;
 			if(scon.Renderers.Length > 1)
 			{
 				if(scon.Renderers[1].sortingOrder < scon.Renderers[0].sortingOrder)
-					ri = 1;
-				ci = ri == 1?0:1;
+					backindex = 1;
+				frontindex = backindex == 1?0:1;
 			}
 
 
-			g.transform.parent = scon.Renderers[ri].transform;
+			g.transform.parent = scon.Renderers[backindex].transform;
 			g.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
 		}
@@ -67,7 +67,7 @@ public class OUTLINES : MonoBehaviour {
 				thickness = Mathf.Lerp(thickness,0,0.333334f);
 			if(thickness > 0.001f)
 			{
-				SpriteRenderer sr = scon.Renderers[ri];
+				SpriteRenderer sr = scon.Renderers[backindex];
 				
 				for(int i = 0; i < rends.Length; i ++)
 				{

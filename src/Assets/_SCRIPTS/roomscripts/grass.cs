@@ -19,7 +19,7 @@ public class grass : MonoBehaviour {
 		scale = new Vector2(transform.localScale.x,transform.localScale.y);
 		transform.localScale = new Vector3(1,1,1);
 		position = transform.position;
-		sine = Random.Range(-99999,-950*100);
+		sine = Random.Range(-99999,-95000);
 		scon.SetSpritePositions(new Vector2(0,0.9f));
 		transform.position = new Vector3(transform.position.x,transform.position.y-0.9f);
 		scon.SetScale(0,0);
@@ -55,11 +55,11 @@ public class grass : MonoBehaviour {
 			if(Mathf.Abs(g.vel.x) > 0.05f)
 			{
 				wobble += g.vel.x*0.25f;
-				float m = 2;
-				if(wobble > m)
-					wobble = m;
-				if(wobble < -m)
-					wobble = -m;
+				float wobblemax = 2;
+				if(wobble > wobblemax)
+					wobble = wobblemax;
+				if(wobble < -wobblemax)
+					wobble = -wobblemax;
 
 			}
 		}
